@@ -353,7 +353,7 @@ namespace Update
 			#region SETTING BUTTON
 			picBtnSetting.MouseEnter += (s, e) => { picBtnSetting.Image = Properties.Resources.RightListButtonSetting_h; BlitLayered(); };
 			picBtnSetting.MouseLeave += (s, e) => { picBtnSetting.Image = Properties.Resources.RightListButtonSetting_n; BlitLayered(); };
-			picBtnSetting.Click += (s, e) => { using (Setting frm = new Setting()) { frm.ShowDialog(); } };
+			picBtnSetting.Click += (s, e) => { using (Setting frm = new Setting()) { frm.ShowDialog(); } _isWindowMode = CRegistry.GetValueInt("WindowMode") != 0; BlitLayered(); };
 			#endregion SETTING BUTTON
 
 			#endregion RIGHT LIST BUTTON
