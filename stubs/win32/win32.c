@@ -11,6 +11,9 @@ typedef struct { int biSize, biWidth, biHeight; short biPlanes, biBitCount; } Bi
 typedef struct { int x, y; } Point;
 
 static Display *display;
+static int failed;
+
+static int OnError(Display *d, XErrorEvent *e) { failed = 1; return 0; }
 
 void *GetDC(void *hwnd) { return (void *)1; }
 int ReleaseDC(void *hwnd, void *hdc) { return 1; }
@@ -54,10 +57,14 @@ int UpdateLayeredWindow(void *hwnd, void *hdcDst, Point *dst, void *size, void *
 	XGCValues values;
 	values.subwindow_mode = IncludeInferiors;
 	GC gc = XCreateGC(display, (Window)hwnd, GCSubwindowMode, &values);
+	/* A window that is gone (Mono recreates a form's window while it changes its border) fails, as on Windows. */
+	XErrorHandler handler = XSetErrorHandler(OnError);
+	failed = 0;
 	XPutImage(display, (Window)hwnd, gc, image, 0, 0, 0, 0, bitmap->width, bitmap->height);
 	XFreeGC(display, gc);
+	XSync(display, False);
+	XSetErrorHandler(handler);
 	image->data = NULL;
 	XDestroyImage(image);
-	XFlush(display);
-	return 1;
+	return !failed;
 }
