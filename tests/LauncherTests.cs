@@ -217,7 +217,7 @@ public class LauncherTests
 		using (Serve(files, asked)) {
 			// The launcher runs as its user starts it, from its own folder, and Start is clicked on its window.
 			Process launcher = Process.Start(new ProcessStartInfo("mono", "Launcher.exe") { WorkingDirectory = Folder, UseShellExecute = false });
-			Process.Start("xdotool", "search --sync --onlyvisible --name \"Auto Update\" mousemove --window %1 794 491 click 1").WaitForExit();
+			Process.Start("xdotool", "search --sync --onlyvisible --name \"Auto Update\" mousemove --window %1 794 491 click 1").WaitForExit(30000);
 			Assert.True(launcher.WaitForExit(30000), "the launcher did not close after the update");
 		}
 		File.Delete(SpkPath);
@@ -232,6 +232,7 @@ public class LauncherTests
 	[Theory]
 	[InlineData("no iU.spk", "Error: Update information was not found (iU.spk).")]
 	[InlineData("server unreachable", "Error: Unable to connect to the update server.")]
+	// The test host's folder, where the form looks for Engine.exe here, holds none.
 	[InlineData("no Engine.exe", "Error: Engine.exe was not found after the update.")]
 	public void StartStopsOnAnError(string fault, string status)
 	{
