@@ -232,7 +232,7 @@ public class LauncherTests
 	[Theory]
 	[InlineData("no iU.spk", "Error: Update information was not found (iU.spk).")]
 	[InlineData("server unreachable", "Error: Unable to connect to the update server.")]
-	// The test host's folder, where the form looks for Engine.exe here, holds none.
+	// Under the test host the form looks for Engine.exe in the host's own folder (Application.StartupPath), which holds none.
 	[InlineData("no Engine.exe", "Error: Engine.exe was not found after the update.")]
 	public void StartStopsOnAnError(string fault, string status)
 	{
