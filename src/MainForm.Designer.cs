@@ -567,6 +567,7 @@ if (filesToUpdate.Count > 0) {
 
 						_isDownloading = true;
 						int currentFileIndex = 0;
+						Exception downloadError = null;
 
 						foreach (var fileInfo in filesToUpdate) {
 							string rawFileName = fileInfo[0];
@@ -582,13 +583,16 @@ if (filesToUpdate.Count > 0) {
 
 							try {
 								await DownloadFileAsync(url, localFilePath);
-							} catch { }
+							} catch (Exception ex) {
+								if (downloadError == null) downloadError = ex;
+							}
 
 							currentFileIndex += 1;
 							progressBar2.Value = currentFileIndex;
 						}
 
 						_isDownloading = false;
+						if (downloadError != null) throw downloadError;
 						SetStatus("The data was updated successfully!");
 						progressBar1.Value = 100;
 						progressBar2.Value = progressBar2.Maximum;
@@ -641,6 +645,7 @@ if (filesToUpdate.Count > 0) {
 									_currentFileProgress = (int)(bytesCopied * 100 / totalBytes);
 								}
 							}
+							if (totalBytes > 0 && bytesCopied < totalBytes) throw new System.IO.IOException("The connection was closed before the download finished.");
 						}
 					}
 				}
@@ -651,7 +656,7 @@ if (filesToUpdate.Count > 0) {
 		private void LaunchGame()
 		{
 			try {
-				System.Diagnostics.Process.Start("Engine.exe", "SPKLaunch");
+				System.Diagnostics.Process.Start(System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "Engine.exe"), "SPKLaunch");
 			} catch (Exception ex) {
 				System.Windows.Forms.MessageBox.Show("Unable to run Engine.exe: " + ex.Message);
 			}

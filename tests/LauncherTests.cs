@@ -234,12 +234,18 @@ public class LauncherTests
 	[InlineData("server unreachable", "Error: Unable to connect to the update server.")]
 	// Under the test host the form looks for Engine.exe in the host's own folder (Application.StartupPath), which holds none.
 	[InlineData("no Engine.exe", "Error: Engine.exe was not found after the update.")]
+	[InlineData("file missing on server", "Error: The remote server returned an error: (404) Not Found.")]
 	public void StartStopsOnAnError(string fault, string status)
 	{
 		HttpListener server = null;
 		File.Delete(SpkPath);
 		if (fault == "server unreachable") File.WriteAllText(SpkPath, FreeUrl() + "\n");
 		if (fault == "no Engine.exe") server = Serve(new Dictionary<string, byte[]>(), new List<string>());
+		if (fault == "file missing on server") {
+			Dictionary<string, byte[]> files = new Dictionary<string, byte[]> { { "Gone.txt", new byte[1] } };
+			server = Serve(files, new List<string>());
+			files.Remove("Gone.txt");
+		}
 		try {
 			OnForm(async form => {
 				PictureBox start = (PictureBox)Get(form, "picBtnStart");
@@ -252,6 +258,29 @@ public class LauncherTests
 		} finally {
 			if (server != null) server.Close();
 			File.Delete(SpkPath);
+		}
+	}
+
+	[Fact]
+	public void DownloadFailsWhenTheConnectionClosesEarly()
+	{
+		System.Net.Sockets.TcpListener server = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+		server.Start();
+		Task.Run(() => {
+			using (System.Net.Sockets.TcpClient client = server.AcceptTcpClient()) {
+				System.Net.Sockets.NetworkStream stream = client.GetStream();
+				stream.Read(new byte[4096], 0, 4096);
+				byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 10\r\n\r\nhalf");
+				stream.Write(reply, 0, reply.Length);
+			}
+		});
+		string url = "http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port + "/Cut.txt";
+		try {
+			OnForm(async form => {
+				await Assert.ThrowsAsync<IOException>(() => (Task)Call(form, "DownloadFileAsync", url, Path.Combine(Folder, "Cut.txt")));
+			});
+		} finally {
+			server.Stop();
 		}
 	}
 }
