@@ -244,7 +244,7 @@ public class LauncherTests
 		if (fault == "file missing on server") {
 			Dictionary<string, byte[]> files = new Dictionary<string, byte[]> { { "Gone.txt", new byte[1] } };
 			server = Serve(files, new List<string>());
-			files.Remove("Gone.txt");
+			files.Remove("Gone.txt"); // still listed in SPK.txt, but the server now answers 404 for it
 		}
 		try {
 			OnForm(async form => {
