@@ -840,7 +840,7 @@ if (filesToUpdate.Count > 0) {
 			lblRateCount.Visible = false;
 
 			picBtnMin.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnMin.Image = (System.Drawing.Image)global::Update.Properties.Resources.Button_Min_n;
+			picBtnMin.Image = global::Update.Properties.Resources.Button_Min_n;
 			picBtnMin.Location = new System.Drawing.Point(842, 36);
 			picBtnMin.Name = "picBtnMin";
 			picBtnMin.Size = new System.Drawing.Size(20, 20);
@@ -849,7 +849,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnMin.TabStop = false;
 
 			picBtnClose.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnClose.Image = (System.Drawing.Image)global::Update.Properties.Resources.Button_Close_n;
+			picBtnClose.Image = global::Update.Properties.Resources.Button_Close_n;
 			picBtnClose.Location = new System.Drawing.Point(868, 33);
 			picBtnClose.Name = "picBtnClose";
 			picBtnClose.Size = new System.Drawing.Size(26, 26);
@@ -858,7 +858,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnClose.TabStop = false;
 
 			picChkWindowMode.Cursor = System.Windows.Forms.Cursors.Hand;
-			picChkWindowMode.Image = (System.Drawing.Image)global::Update.Properties.Resources.btn_checkbox_n;
+			picChkWindowMode.Image = global::Update.Properties.Resources.btn_checkbox_n;
 			picChkWindowMode.Location = new System.Drawing.Point(138, 507);
 			picChkWindowMode.Name = "picChkWindowMode";
 			picChkWindowMode.Size = new System.Drawing.Size(30, 30);
@@ -877,7 +877,7 @@ if (filesToUpdate.Count > 0) {
 			lbWindowsMode.Visible = false;
 
 			picBtnWeb.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnWeb.Image = (System.Drawing.Image)global::Update.Properties.Resources.RightListButtonWeb_n;
+			picBtnWeb.Image = global::Update.Properties.Resources.RightListButtonWeb_n;
 			picBtnWeb.Location = new System.Drawing.Point(911, 161);
 			picBtnWeb.Name = "picBtnWeb";
 			picBtnWeb.Size = new System.Drawing.Size(35, 45);
@@ -886,7 +886,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnWeb.TabStop = false;
 
 			picBtnForum.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnForum.Image = (System.Drawing.Image)global::Update.Properties.Resources.RightListButtonForum_n;
+			picBtnForum.Image = global::Update.Properties.Resources.RightListButtonForum_n;
 			picBtnForum.Location = new System.Drawing.Point(912, 208);
 			picBtnForum.Name = "picBtnForum";
 			picBtnForum.Size = new System.Drawing.Size(35, 45);
@@ -895,7 +895,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnForum.TabStop = false;
 
 			picBtnDC.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnDC.Image = (System.Drawing.Image)global::Update.Properties.Resources.RightListButtonDC_n;
+			picBtnDC.Image = global::Update.Properties.Resources.RightListButtonDC_n;
 			picBtnDC.Location = new System.Drawing.Point(912, 260);
 			picBtnDC.Name = "picBtnDC";
 			picBtnDC.Size = new System.Drawing.Size(35, 45);
@@ -904,7 +904,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnDC.TabStop = false;
 
 			picBtnFaceBook.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnFaceBook.Image = (System.Drawing.Image)global::Update.Properties.Resources.RightListButtonFaceBook_n;
+			picBtnFaceBook.Image = global::Update.Properties.Resources.RightListButtonFaceBook_n;
 			picBtnFaceBook.Location = new System.Drawing.Point(912, 313);
 			picBtnFaceBook.Name = "picBtnFaceBook";
 			picBtnFaceBook.Size = new System.Drawing.Size(35, 45);
@@ -913,7 +913,7 @@ if (filesToUpdate.Count > 0) {
 			picBtnFaceBook.TabStop = false;
 
 			picBtnSetting.Cursor = System.Windows.Forms.Cursors.Hand;
-			picBtnSetting.Image = (System.Drawing.Image)global::Update.Properties.Resources.RightListButtonSetting_n;
+			picBtnSetting.Image = global::Update.Properties.Resources.RightListButtonSetting_n;
 			picBtnSetting.Location = new System.Drawing.Point(912, 366);
 			picBtnSetting.Name = "picBtnSetting";
 			picBtnSetting.Size = new System.Drawing.Size(35, 45);
