@@ -537,7 +537,7 @@ namespace Update
 						}
 					}
 
-if (filesToUpdate.Count > 0) {
+					if (filesToUpdate.Count > 0) {
 						System.Diagnostics.Process[] enginesToKill = System.Diagnostics.Process.GetProcessesByName("Engine");
 						if (enginesToKill.Length > 0) {
 							DialogResult res = System.Windows.Forms.MessageBox.Show(
