@@ -452,7 +452,7 @@ namespace Update
 			} catch { }
 		}
 
-		private void Update_Shown(object sender, System.EventArgs e)
+		private void MainForm_Shown(object sender, System.EventArgs e)
 		{
 			BlitLayered();
 		}
@@ -958,7 +958,7 @@ namespace Update
 			Name = "MainForm";
 			StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			Text = "Auto Update";
-			Shown += new System.EventHandler(Update_Shown);
+			Shown += new System.EventHandler(MainForm_Shown);
 
 			((System.ComponentModel.ISupportInitialize)picTitleCenter).EndInit();
 			((System.ComponentModel.ISupportInitialize)picBtnStart).EndInit();
